@@ -78,6 +78,7 @@ public class LogManager : MonoBehaviour {
     {
         totalLogs--;
         Debug.Log("currentPercentage is" + totalLogs);
+        updateStars(totalLogs);
     }
 
     /// <summary>

@@ -1,0 +1,7 @@
+/// <summary>
+/// What a CameraControl changes.
+/// </summary>
+public enum TargetEnum
+{
+	Distance
+}
