@@ -279,7 +279,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_CuttingTheLastStalkCompletesTheLevel()
+    public void J11_CuttingTheLastStalkCompletesTheLevelAndAReplayCountsItsOwnStalks()
     {
         Start("gameplay", 2);
         Do("wait 0.02");
@@ -287,7 +287,9 @@ public class GameTests
         Do("touch stalk0 cutter", "wait 0.02");
         Assert.Equal(2, WheatManager.WHEAT_COUNTER);
         Assert.Null(Obj("stalk0"));
-        Do("touch stalk1 cutter");
+        Do("click social gotoLevel gameplay", "wait 0.04");
+        Assert.Equal(3, WheatManager.WHEAT_COUNTER);
+        Do("touch stalk0 cutter", "touch stalk1 cutter");
         Assert.False(Active("completePanel"));
         Do("touch stalk2 cutter");
         Assert.True(Active("completePanel"));
@@ -310,6 +312,12 @@ public class GameTests
         Assert.True(Active("completePanel"));
         Do("touch platform truck0");
         Assert.Same(Obj("platform").transform, Obj("truck0").transform.parent);
+
+        Start("gameplay");
+        Do("wait 0.3");
+        PlayerPositionManager.currentLevel = 1;
+        Do("touch hitch trailer", "wait 2");
+        Assert.False(Active("completePanel"));
     }
 
     [Fact]
