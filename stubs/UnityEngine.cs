@@ -45,7 +45,6 @@ namespace UnityEngine
                 AddComponent(type);
         }
 
-        public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
         public void SetActive(bool value)
@@ -187,7 +186,6 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public static int GetInt(string key) { return values.TryGetValue(key, out object v) ? (int)v : 0; }
-        public static string GetString(string key) { return values.TryGetValue(key, out object v) ? (string)v : ""; }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
 
