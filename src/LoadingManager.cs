@@ -64,9 +64,8 @@ public class LoadingManager : MonoBehaviour
         if (asyncOper.progress > 0.8f)
         {
             AlmostReady();
+            ActivateScene();
         }
-        // Activation is allowed on the first frame, so the hold set in load never lasts.
-        ActivateScene();
 
     }
 }

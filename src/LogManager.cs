@@ -7,7 +7,7 @@ public class LogManager : MonoBehaviour {
     public GameObject[] Logs;
 
     /// <summary>
-    /// This is static, so it keeps its value across scene loads and is shared by every instance.
+    /// This is static, so Awake sets it back to zero and a replayed level counts only its own logs.
     /// </summary>
     public static int totalLogs;
 
@@ -20,6 +20,7 @@ public class LogManager : MonoBehaviour {
     {
         // Logs appear one second after Awake, picking the entry for the current level.
         Invoke("showLogs", 1);
+        totalLogs = 0;
         mGameManager = FindObjectOfType<GameManager>();
     }
 

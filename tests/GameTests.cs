@@ -247,7 +247,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_LogsAppearAndALogOnTheGroundIsCountedOffOnceAndRemoved()
+    public void J10_LogsAppearAndALogOnTheGroundIsCountedOffOnceAndRemovedAndAReplayCountsItsOwnLogs()
     {
         Start("gameplay", 1);
         Do("wait 0.98");
@@ -260,6 +260,8 @@ public class GameTests
         Assert.NotNull(Obj("log0"));
         Do("wait 0.02");
         Assert.Null(Obj("log0"));
+        Do("click social gotoLevel gameplay", "wait 1.04");
+        Assert.Equal(4, LogManager.totalLogs);
     }
 
     [Fact]
