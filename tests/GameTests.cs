@@ -21,7 +21,6 @@ public class GameTests
         Engine.Reset();
         PlayerPositionManager.currentLevel = level;
         TruckSwitchManager.SELECTED_TRUCK = 0;
-        LogManager.totalLogs = 0;
         before?.Invoke();
         Engine.Start(scene);
     }
