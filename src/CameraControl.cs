@@ -67,11 +67,7 @@ public class CameraControl
 	{
 		get 
 		{
-			bool isPressed = false;
-			isPressed = Input.GetKey(keyCode);
-
-
-			return isPressed; 
+			return Input.GetKey(keyCode);
 		}
 	}
 
