@@ -9,8 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, on the host's scenes and driven by its commands, then the rules
-/// that the jobs rest on.
+/// One test for each thing the game does, on the host's scenes and driven by its commands, then the
+/// rules that these rest on.
 /// </summary>
 public class GameTests
 {
@@ -46,7 +46,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_SplashLoadsTheStartMenuAfterFourSeconds()
+    public void SplashLoadsTheStartMenuAfterFourSeconds()
     {
         Start("splash");
         Do("wait 3.98");
@@ -56,7 +56,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J2_StartMenuGoesFromTheIntroThroughTheTrucksToTheLoadingScreen()
+    public void StartMenuGoesFromTheIntroThroughTheTrucksToTheLoadingScreen()
     {
         Start("startMenu");
         Do("wait 2.98");
@@ -88,7 +88,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_LevelSelectOpensTheSavedLevelsAndStartsOne()
+    public void LevelSelectOpensTheSavedLevelsAndStartsOne()
     {
         Start("levelSelection", before: () => PlayerPrefs.SetInt("levelTwo", 1));
         Do("wait 0.02");
@@ -127,7 +127,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_VehicleSelectionWrapsBothWaysAndChoosesTheTruck()
+    public void VehicleSelectionWrapsBothWaysAndChoosesTheTruck()
     {
         Start("selection");
         foreach (var (click, shown) in new[] { ("moveLeft", 2), ("moveRight", 0), ("moveRight", 1) })
@@ -145,7 +145,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J5_MenuHelpers()
+    public void MenuHelpers()
     {
         Start("startMenu");
         Time.timeScale = 0;
@@ -167,7 +167,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_LoadingScreenFollowsTheLoadAndActivatesTheLevel()
+    public void LoadingScreenFollowsTheLoadAndActivatesTheLevel()
     {
         Start("loading");
         Text text = Obj("loadingText").GetComponent<Text>();
@@ -179,7 +179,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_OneMusicAndOneAdHubLastThroughTheMenusAndTheMusicStopsAtTheLoadingScreen()
+    public void OneMusicAndOneAdHubLastThroughTheMenusAndTheMusicStopsAtTheLoadingScreen()
     {
         Start("splash");
         Do("wait 0.02");
@@ -196,7 +196,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_TheChosenTruckStandsAtTheLevelsStart()
+    public void TheChosenTruckStandsAtTheLevelsStart()
     {
         Start("selection");
         Do("click selection vehiclesSelection 2", "wait 0.02", "click levels startLevel 1", "wait 0.06");
@@ -219,7 +219,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_TimerCountsDownAndTimeUpFailsTheLevelOnce()
+    public void TimerCountsDownAndTimeUpFailsTheLevelOnce()
     {
         StartWithHub("gameplay");
         Text text = Obj("timeText").GetComponent<Text>();
@@ -246,7 +246,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_LogsAppearAndALogOnTheGroundIsCountedOffOnceAndRemovedAndAReplayCountsItsOwnLogs()
+    public void LogsAppearAndALogOnTheGroundIsCountedOffOnceAndRemovedAndAReplayCountsItsOwnLogs()
     {
         Start("gameplay", 1);
         Do("wait 0.98");
@@ -280,7 +280,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_CuttingTheLastStalkCompletesTheLevelAndAReplayCountsItsOwnStalks()
+    public void CuttingTheLastStalkCompletesTheLevelAndAReplayCountsItsOwnStalks()
     {
         Start("gameplay", 2);
         Do("wait 0.02");
@@ -297,7 +297,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J12_HitchingTheTrailerCompletesTheFirstLevel()
+    public void HitchingTheTrailerCompletesTheFirstLevel()
     {
         Start("gameplay");
         Do("wait 0.3", "touch hitch trailer", "wait 0.02");
@@ -322,7 +322,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J13_LevelEndsStopTheTimerAndShowTheirPanelStarsAndAds()
+    public void LevelEndsStopTheTimerAndShowTheirPanelStarsAndAds()
     {
         StartWithHub("gameplay");
         Do("wait 1", "click game levelComplete");
@@ -356,7 +356,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J14_IntroHidesTheCarCameraAndTractorsUntilItEnds()
+    public void IntroHidesTheCarCameraAndTractorsUntilItEnds()
     {
         Start("gameplay");
         Do("wait 2.98");
@@ -366,7 +366,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J15_SteeringWheelTurnsWithTheSteerInputFurtherAtLowSpeed()
+    public void SteeringWheelTurnsWithTheSteerInputFurtherAtLowSpeed()
     {
         float Turn(float speed)
         {
@@ -382,7 +382,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J16_CameraControlUsesTheMouseAxisOrElseTheHeldKey()
+    public void CameraControlUsesTheMouseAxisOrElseTheHeldKey()
     {
         Engine.Reset();
         var key = new CameraControl(TargetEnum.Distance, KeyCode.Space, 2f);
@@ -396,7 +396,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J17_MinimapRadiusIsTheNearerEdgeAndTheArrowTurnsInTheWorld()
+    public void MinimapRadiusIsTheNearerEdgeAndTheArrowTurnsInTheWorld()
     {
         Engine.Reset();
         var map = new GameObject("map", typeof(RectTransform), typeof(InnerMap), typeof(MapArrow), typeof(MarkerGroup));
@@ -414,7 +414,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J18_AdHubShowsEachNetworksAdsAndPaysForWatchedVideos()
+    public void AdHubShowsEachNetworksAdsAndPaysForWatchedVideos()
     {
         Start("splash", before: () => PlayerPrefs.SetInt("PLAYER_CASH", 300));
         Assert.Equal(300, Zalrevio.PLAYER_CASH);
