@@ -85,7 +85,7 @@ public static class Scenes
         var selection = Add<SelectionManager>("selection");
         selection.vehicles = Row("vehicle", 3);
         selection.descriptions = Row("description", 3);
-        for (var i = 1; i < 3; i++)
+        for (var i = 1; i < selection.vehicles.Length; i++)
         {
             selection.vehicles[i].SetActive(false);
             selection.descriptions[i].SetActive(false);
@@ -130,7 +130,7 @@ public static class Scenes
         var positions = Add<PlayerPositionManager>("positions");
         positions.mGameManager = game;
         positions.playerPositions = Row("start", 10);
-        for (var i = 0; i < 10; i++) positions.playerPositions[i].transform.rotation = Quaternion.Euler(new Vector3(0, 30 * i, 0));
+        for (var i = 0; i < positions.playerPositions.Length; i++) positions.playerPositions[i].transform.rotation = Quaternion.Euler(new Vector3(0, 30 * i, 0));
         positions.levelItems = Row("levelItems", 10, active: false);
         positions.blockOut = Make("cover");
 
